@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Awake adds a CarObjPresenter to this object.
+/// </summary>
+public class CarObj : ObjMono<CarObjPresenter> { 
+
+}

@@ -1,0 +1,29 @@
+public class PlayerManager {
+    public static PlayerManager Instance;
+    public Player player = new Player();
+
+    public PlayerManager() {
+        Instance = this;
+        Init();
+    }
+
+    public void AddCoins(int num) {
+        player.coins += num;
+    }
+
+    /// <summary>
+    /// Spends num only if the player can afford it; otherwise returns false and leaves coins
+    /// unchanged.
+    /// </summary>
+    public bool GetCoins(int num) {
+        if (num <= player.coins) {
+            player.coins -= num;
+            return true;
+        } else {
+            return false;
+        }
+    }
+    
+    public void Init() {
+    }
+}
