@@ -25,6 +25,7 @@ public class FailViewPresenter : ViewPresenterMono<FailViewPresenter, FailView>
     public override void ShowPanel()
     {
         base.ShowPanel();
+        UpdateTime();
     }
 
     protected override void Execute(string vv, object o)

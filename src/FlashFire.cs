@@ -36,8 +36,6 @@ public class FlashFire : MonoBehaviour
                 offset.y = 0;
             }
         }
-        // y is set back to 0 after the stepping, so only frames at y 0 are shown.
-        offset.y = 0;
         material.mainTextureOffset = offset;
     }
     #endregion

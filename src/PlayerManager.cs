@@ -25,5 +25,6 @@ public class PlayerManager {
     }
     
     public void Init() {
+        player = new Player();
     }
 }

@@ -1,0 +1,7 @@
+public class Map {
+    public int id;
+
+    public Map(int id) {
+        this.id = id;
+    }
+}
