@@ -1,5 +1,5 @@
 /// <summary>
-/// Loads the saved coins and reached level; stars and best times are read per level.
+/// Coins and the reached level are saved as they change; stars and best times are read per level.
 /// </summary>
 public class Player {
     public const string INT_COINS = "INT_COINS";
@@ -9,11 +9,6 @@ public class Player {
     private int coinCount;
     private int reachedLevel;
     public int curLevel;
-
-    public Player() {
-        this.coinCount = PreviewLabs.PlayerPrefs.GetInt(INT_COINS, 0);
-        this.reachedLevel = PreviewLabs.PlayerPrefs.GetInt(INT_LEVEL, 1);
-    }
 
     public int coins {
         get {

@@ -25,6 +25,7 @@ public class PlayerManager {
     }
     
     public void Init() {
-        player = new Player();
+        player.coins = PreviewLabs.PlayerPrefs.GetInt(Player.INT_COINS, 0);
+        player.level = PreviewLabs.PlayerPrefs.GetInt(Player.INT_LEVEL, 1);
     }
 }
