@@ -9,21 +9,24 @@ public class ScreenTests : GameTest {
     public void LevelEntryShowsItsLevelAndReportsItsIndexWhenClicked() {
         var entry = new GameObject("UILevel").AddComponent<UILevel>();
         var stars = Enumerable.Range(0, 3).Select(i => new GameObject("star").AddComponent<Image>()).ToArray();
-        var parts = new object[] { new GameObject("btnBg").AddComponent<Button>(), new GameObject("lock").AddComponent<Image>(), new GameObject("level").AddComponent<Text>(), new GameObject("name").AddComponent<Text>() };
+        var btnBg = new GameObject("btnBg").AddComponent<Button>();
+        var imgLock = new GameObject("lock").AddComponent<Image>();
+        var txtLevel = new GameObject("level").AddComponent<Text>();
+        var txtName = new GameObject("name").AddComponent<Text>();
         Scenes.Set(entry, "imgStars", stars);
-        Scenes.Set(entry, "btnBg", parts[0]);
-        Scenes.Set(entry, "imgLock", parts[1]);
-        Scenes.Set(entry, "txtLevel", parts[2]);
-        Scenes.Set(entry, "txtName", parts[3]);
+        Scenes.Set(entry, "btnBg", btnBg);
+        Scenes.Set(entry, "imgLock", imgLock);
+        Scenes.Set(entry, "txtLevel", txtLevel);
+        Scenes.Set(entry, "txtName", txtName);
         int clicked = 0;
         entry.OnClickLevel = index => clicked = index;
 
         entry.UpdateInfo(new Level { Index = 4, Name = "Level4", Star = 2, Lock = true });
-        Assert.Equal("4", ((Text)parts[2]).text);
-        Assert.Equal("Level4", ((Text)parts[3]).text);
+        Assert.Equal("4", txtLevel.text);
+        Assert.Equal("Level4", txtName.text);
         Assert.Equal(new[] { true, true, false }, stars.Select(s => s.gameObject.activeSelf));
-        Assert.True(((Image)parts[1]).gameObject.activeSelf);
-        ((Button)parts[0]).onClick.Invoke();
+        Assert.True(imgLock.gameObject.activeSelf);
+        btnBg.onClick.Invoke();
         Assert.Equal(4, clicked);
 
         foreach (var none in new[] { 0, 4 }) {
