@@ -164,7 +164,6 @@ public class ScreenTests : GameTest {
         Click("btnClose");
         Assert.False(Shown("ShareViewPanel"));
 
-        Load("Garage");
         ShareViewPresenter.Instance.ShowPanel();
         Click("btnNo");
         Assert.False(Shown("ShareViewPanel"));
