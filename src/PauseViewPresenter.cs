@@ -26,9 +26,11 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter,PauseView
       switch (p)
           {
               case PauseViewEvent.Menu:
+                  Time.timeScale = 1;
                   SceneManager.LoadScene(GameMgr.Instance.garageName);
                   break;
               case PauseViewEvent.Restart:
+                  Time.timeScale = 1;
                   SceneManager.LoadScene(SceneManager.GetActiveScene().name);
                   break;
               case PauseViewEvent.Resume:
@@ -126,7 +128,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter,PauseView
     {
         base.ShowPanel();
         GameMgr.Instance.GameState = GameState.PAUSE;
-        // A timeScale of zero freezes time-driven gameplay until ResumeGame sets it back to 1.
+        // A timeScale of zero freezes time-driven gameplay until Resume, Restart or Menu sets it to 1.
         Time.timeScale = 0;
         SetDefController();
         SetMirrorsAndSound();

@@ -28,6 +28,11 @@ public class Shake : MonoBehaviour
         Debug.Log(Target.localPosition);
     }
 
+    void OnDisable()
+    {
+        Target.localPosition = originalPos;
+    }
+
     void Update()
     {
         // Each frame picks a fresh point within a sphere of radius shakeLevel around the rest
