@@ -7,6 +7,5 @@ public class MapManager {
     public List<Map> Map = new List<Map>();
 
     public MapManager() {
-        Map map = new Map(0);
     }
 }

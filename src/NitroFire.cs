@@ -75,7 +75,7 @@ public class NitroFire : MonoBehaviour
         // get their own main colour. fire2 with a renderer and flashFire must both be set.
         if (activeNitros >= 2)
         {
-            NitroColor = isAi ? color_super_ai : (Color)color_super;
+            NitroColor = isAi ? color_super_ai : color_super;
             materialFire2.SetColor(COLOR_NAME, color_super_fire2);
             flashFire.SetColor(color_super_fire1);
         }

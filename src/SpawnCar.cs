@@ -64,7 +64,7 @@ public class SpawnCar : MonoBehaviour {
 				timer = 0;
 				// Restarts the wait from zero so a car doesn't appear the same frame the area
 				// clears.
-				restime = Random.Range(0.5f, 3); ;
+				restime = Random.Range(0.5f, 3);
 			}
 		}
 	}

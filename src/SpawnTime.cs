@@ -14,7 +14,7 @@ public class SpawnTime : MonoBehaviour
     private float[] roadWay;
     private void Start()
     {
-        go = (GameObject)Instantiate(AddTime);
+        go = Instantiate(AddTime);
         go.SetActive(false);
        roadWay= RoadSetting.Instance.roadWay;
     }

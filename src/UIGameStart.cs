@@ -18,7 +18,6 @@ public class UIGameStart : MonoBehaviour {
 	/// Shows g1, g2, g3 one at a time for a second each, then hides this countdown object.
 	/// </summary>
 	private IEnumerator StartGame() {
-        float time = 0;
         g1.SetActive(true);
         g2.SetActive(false);
         g3.SetActive(false);
