@@ -16,7 +16,7 @@ public class PauseView : ViewMono<PauseViewPresenter> {
         txtMirrors.text = text;
     }
 
-    public void SelTile() {
+    public void SelTilt() {
         Sel(0);
     }
 

@@ -15,7 +15,7 @@ public class PlayerManager {
     /// Spends num only if the player can afford it; otherwise returns false and leaves coins
     /// unchanged.
     /// </summary>
-    public bool GetCoins(int num) {
+    public bool SpendCoins(int num) {
         if (num <= player.coins) {
             player.coins -= num;
             return true;

@@ -80,8 +80,8 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter,SetView>
     /// share one saved colour.
     /// </summary>
     public void BuyColor() {
-        // Nothing is saved unless GetCoins returns true.
-        if (PlayerManager.Instance.GetCoins(1000))
+        // Nothing is saved unless SpendCoins returns true.
+        if (PlayerManager.Instance.SpendCoins(1000))
         {
             PreviewLabs.PlayerPrefs.SetColor(CarManager.Instance.currentCar.name,CarManager.Instance.currentColor);
             CarsViewPresenter.Instance.UpdateCoin();

@@ -10,7 +10,7 @@ public class SpawnCar : MonoBehaviour {
 	/// <summary>
 	/// Pool keys spawned as "CarAI" plus one of these numbers.
 	/// </summary>
-	int[] strs = new int[] {0,1,2,3,4,5,6,7,8,9,10,11,12,13,14,15, 17, 18,19};
+	int[] carNumbers = new int[] {0,1,2,3,4,5,6,7,8,9,10,11,12,13,14,15, 17, 18,19};
 	List<GameObject> aiList = new List<GameObject>(); 
 
 	// Use this for initialization
@@ -26,8 +26,8 @@ public class SpawnCar : MonoBehaviour {
 		if (timer > restime && can) {
 			// Caps live AI cars at 60; the timer resets even when the cap blocks a spawn.
 			if (PoolManager.Instance.carAIactive.Count < 60) {
-				int i = Random.Range (0, strs.Length);
-				GameObject g = PoolManager.Instance.GetObject ("CarAI" + strs [i], true);
+				int i = Random.Range (0, carNumbers.Length);
+				GameObject g = PoolManager.Instance.GetObject ("CarAI" + carNumbers [i], true);
 				g.transform.position = this.transform.position;
 				g.transform.rotation = this.transform.rotation;
 				g.SendMessage("BeforeGetObject", SendMessageOptions.DontRequireReceiver);
@@ -41,8 +41,8 @@ public class SpawnCar : MonoBehaviour {
     void CrateAI() {
         if (PoolManager.Instance.carAIactive.Count < 60)
         {
-            int i = Random.Range(0, strs.Length);
-            GameObject g = PoolManager.Instance.GetObject("CarAI" + strs[i], true);
+            int i = Random.Range(0, carNumbers.Length);
+            GameObject g = PoolManager.Instance.GetObject("CarAI" + carNumbers[i], true);
             g.transform.position = this.transform.position;
             g.transform.rotation = this.transform.rotation;
             g.SendMessage("BeforeGetObject", SendMessageOptions.DontRequireReceiver);

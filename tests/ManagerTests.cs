@@ -49,9 +49,9 @@ public class ManagerTests : GameTest {
         var players = new PlayerManager();
         Assert.Equal(1, players.player.level);
         players.AddCoins(300);
-        Assert.False(players.GetCoins(301));
+        Assert.False(players.SpendCoins(301));
         Assert.Equal(300, players.player.coins);
-        Assert.True(players.GetCoins(100));
+        Assert.True(players.SpendCoins(100));
         players.player.level = 4;
 
         NextRun();
