@@ -6,10 +6,10 @@ public class GameInterfaceImp {
     }
 
     public void AddCoins(int coins) {
-        // Coins are credited only in the Garage scene; anywhere else this calls CotinueGame
+        // Coins are credited only in the Garage scene; anywhere else this calls ContinueGame
         // instead.
         if (SceneManager.GetActiveScene().name != "Garage") {
-            GameMgr.Instance.CotinueGame(); 
+            GameMgr.Instance.ContinueGame(); 
         } else {
             PlayerManager.Instance.player.coins += coins;
             SingleMono<TipViewPresenter>.Instance.UpdateTipMessage("Got " + coins + " Coins.");

@@ -18,7 +18,7 @@ public class GameMgr {
     /// <summary>
     /// Takes the race up again after a rewarded video.
     /// </summary>
-    public void CotinueGame() {
+    public void ContinueGame() {
         FailViewPresenter.Instance.HidePanel();
         GameViewPresenter.Instance.ShowPanel();
         GameState = GameState.PLAY;

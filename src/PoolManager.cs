@@ -35,7 +35,7 @@ public class PoolManager : Single<PoolManager> {
         return go;
     }
 
-    public void HideObjet(GameObject go, bool ai) {
+    public void HideObject(GameObject go, bool ai) {
         go.SetActive(false);
         if (ai) {
             active.Remove(go);

@@ -161,9 +161,9 @@ public class RaceConst
     private const string KEY_LEVEL34 = "LEVEL_34";
 
 
-    public const float COMPENSTATE_DOWN_RATIO = 0.8f;
+    public const float COMPENSATE_DOWN_RATIO = 0.8f;
 
-    public const float COMPENSTATE_DOWN_LIMIT =0.8f;
+    public const float COMPENSATE_DOWN_LIMIT =0.8f;
 
     /// <summary>
     /// Each flag is stored as 0 or 1. A missing key reads as false, and any nonzero value reads as

@@ -13,7 +13,7 @@ public class TriggerHideCar : MonoBehaviour
         // Passed traffic goes back to the pool instead of being destroyed; a hidden pickup stays
         // inactive until SpawnTime shows it again.
         if (col.tag == "AI")
-            PoolManager.Instance.HideObjet(col.gameObject,true);
+            PoolManager.Instance.HideObject(col.gameObject,true);
         if (col.tag=="AddTime")
         {
             col.gameObject.SetActive(false);

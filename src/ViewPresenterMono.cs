@@ -11,7 +11,7 @@ public class ViewPresenterMono<Mediator, View> : SingleMono<Mediator> where Medi
         // This subscribes once per Start, and nothing here unsubscribes.
         ViewComponent.OnSendMessage += Execute;
     }
-    protected virtual void CleartPanel() {
+    protected virtual void ClearPanel() {
     }
     public virtual void ShowPanel() {
         ViewComponent.ShowPanel();
